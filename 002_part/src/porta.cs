@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class porta : MonoBehaviour
+{
+	public GameObject porta_pivot;
+
+	public AnimationClip portaclip;
+
+	public bool porta_tocou;
+
+	public bool porta_aberta;
+
+	public porta()
+	{
+	}
+
+	public virtual void Start()
+	{
+		porta_tocou = false;
+		porta_aberta = false;
+	}
+
+	public virtual void Update()
+	{
+		bool flag = default(bool);
+		flag = true;
+		// Opening needs the player to have entered the trigger and then a left click on an object
+		// tagged "action"; porta_aberta stops a replay.
+		if (porta_tocou == flag && !porta_aberta && Input.GetMouseButtonDown(0))
+		{
+			RaycastHit raycastHit = default(RaycastHit);
+			raycastHit = default(RaycastHit);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out raycastHit) && ((Component)raycastHit.transform).tag == "action")
+			{
+				porta_aberta = flag;
+				porta_pivot.animation.AddClip(portaclip, "porta");
+				porta_pivot.animation.Play("porta");
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// The tag is compared in lower case here, unlike the "Player" used by the other triggers.
+		if (((Component)other).gameObject.tag == "player")
+		{
+			porta_tocou = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class resolution : MonoBehaviour
+{
+	public resolution()
+	{
+	}
+
+	public virtual void Start()
+	{
+		((Component)this).camera.aspect = 1.6f;
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
