@@ -173,6 +173,8 @@ public class playerLife : MonoBehaviour
 		FPP.SetActive(false);
 		aim.SetActive(false);
 		mainCamera.animation.Play("cameraInitialAnimation_2_(extraWeapons)");
+		// Update's check of the "animation" clip must not start startGame as well.
+		canCheck = false;
 		// Waiting the clip's own length keeps the weapon hidden until the intro camera move has
 		// finished.
 		yield return (object)new WaitForSeconds(mainCamera.animation["cameraInitialAnimation_2_(extraWeapons)"].length);
@@ -186,6 +188,8 @@ public class playerLife : MonoBehaviour
 		// A new coroutine is started every frame; it only does work when the server trigger has
 		// raised serversSound.touched, which it then clears.
 		StartCoroutine_Auto(checkServers());
+		// The debug text gui_playerLife reads the player's life from here.
+		PlayerPrefs.SetInt("playerLife", ds);
 		if (ammo.touchedAmmo == flag)
 		{
 			touchedAmmo();

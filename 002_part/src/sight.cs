@@ -42,10 +42,13 @@ public class sight : MonoBehaviour
 	{
 		isAiming = false;
 		walkSpeed = false;
-		// Only the deagle clips are added here; the MP5 and shotgun clip names played below have
-		// to exist on the animation already.
+		// Each clip is added under the name that Aiming and offAiming play.
 		gunCamera.animation.AddClip(inAim, "inAim");
 		gunCamera.animation.AddClip(offAim, "offAim");
+		gunCamera.animation.AddClip(inAimMP5, "inAimMP5");
+		gunCamera.animation.AddClip(offAimMp5, "offAimMP5");
+		gunCamera.animation.AddClip(inAimShotgun, "inAimShotgun");
+		gunCamera.animation.AddClip(offAimShotgun, "offAimShotgun");
 		PlayerPrefs.SetInt("walkSpeed", 0);
 		stillAiming = false;
 		willAim = false;

@@ -37,6 +37,8 @@ public class zombieLife : MonoBehaviour
 			GameObject gameObject = default(GameObject);
 			gameObject = (GameObject)Instantiate((UnityEngine.Object)inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			StartCoroutine_Auto(cloneMorto());
+			// endScene shows and pays the kills of the round.
+			PlayerPrefs.SetInt("kills", PlayerPrefs.GetInt("kills") + 1);
 		}
 	}
 

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class laptop : MonoBehaviour
+{
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (((Component)other).tag == "Player")
+		{
+			// playerLife counts the laptop on its next Update, as it reads ammo's flag.
+			playerLife.plusLaptop = true;
+			Destroy((UnityEngine.Object)((Component)this).gameObject);
+		}
+	}
+}
