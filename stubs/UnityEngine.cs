@@ -24,7 +24,7 @@ namespace UnityEngine
 			{
 				if (!(component is Transform))
 				{
-					copy.Add(component.CopyTo(copy));
+					copy.Add(component.Copy());
 				}
 			}
 			copy.transform.position = position;
@@ -130,7 +130,7 @@ namespace UnityEngine
 			get { return gameObject.GetComponent<GUIText>(); }
 		}
 
-		internal virtual Component CopyTo(GameObject owner)
+		internal virtual Component Copy()
 		{
 			return (Component)MemberwiseClone();
 		}
@@ -243,7 +243,7 @@ namespace UnityEngine
 			return playing == name && Time.time - playedAt < clips[name].length;
 		}
 
-		internal override Component CopyTo(GameObject owner)
+		internal override Component Copy()
 		{
 			Animation copy = (Animation)MemberwiseClone();
 			copy.clips = new Dictionary<string, AnimationClip>(clips);
