@@ -405,9 +405,9 @@ namespace UnityEngine
 			return values.TryGetValue(key, out object value) && value is int i ? i : 0;
 		}
 
-		public static float GetFloat(string key)
+		public static float GetFloat(string key, float defaultValue = 0f)
 		{
-			return values.TryGetValue(key, out object value) && value is float f ? f : 0f;
+			return values.TryGetValue(key, out object value) && value is float f ? f : defaultValue;
 		}
 
 		public static string GetString(string key)

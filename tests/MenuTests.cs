@@ -54,9 +54,14 @@ public class MenuTests : Scene
 	[Fact]
 	public void SettingsApplyWhatTheirButtonsSayAndTheVolumesAreKept()
 	{
+		// What the main menu stores; it holds until the settings page picks another level.
+		PlayerPrefs.SetString("quality", "high");
 		IngameMenu menu = Open();
+		Assert.Equal(3, QualitySettings.GetQualityLevel());
 		Level.Press("Settings");
 		Engine.Frame(0.02f);
+		// No volume stored yet: full volume, not muted.
+		Assert.Equal(1f, AudioListener.volume);
 		// Two buttons of each group, so that each click changes the setting.
 		(string label, int nth, Func<bool> applied)[] buttons =
 		{
@@ -81,25 +86,24 @@ public class MenuTests : Scene
 			Assert.True(applied(), label + " " + nth);
 		}
 		Assert.True(Shows("CPU: " + SystemInfo.processorType) && Shows("RAM: " + SystemInfo.systemMemorySize + "MB"));
+		Assert.Equal(1, QualitySettings.GetQualityLevel());
 
 		Rect gameVolume = Engine.drawn.Where(d => d.kind == "HorizontalSlider").ElementAt(1).rect;
 		Engine.Click(gameVolume.x + gameVolume.width * 0.7f, gameVolume.y + 1f);
 		Engine.Run(0.04f);
 		Assert.Equal(0.7f, AudioListener.volume, 3);
+		Rect musicVolume = Engine.drawn.Where(d => d.kind == "HorizontalSlider").ElementAt(0).rect;
+		Engine.Click(musicVolume.x + musicVolume.width * 0.5f, musicVolume.y + 1f);
+		Engine.Run(0.04f);
+		Assert.Equal(0.35f, AudioListener.volume, 3);
 		IngameMenu next = Level.Menu(menu.Player.GetComponent<playerLife>());
 		Engine.Frame(0.02f);
 		Assert.Equal(7f, next.musicVolume, 3);
+		Assert.Equal(5f, next.masterVolume, 3);
 
 		Level.Press("Back");
 		Engine.Frame(0.02f);
 		Assert.True(Shows("Main Menu"));
-
-		PlayerPrefs.SetString("quality", "high");
-		Engine.Frame(0.02f);
-		Assert.Equal(3, QualitySettings.GetQualityLevel());
-		PlayerPrefs.SetString("quality", "low");
-		Engine.Frame(0.02f);
-		Assert.Equal(0, QualitySettings.GetQualityLevel());
 	}
 
 	[Fact]

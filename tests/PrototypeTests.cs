@@ -84,7 +84,7 @@ public class PrototypeTests : Scene
 		porta door = Level.Make("porta").AddComponent<porta>();
 		door.porta_pivot = pivot;
 		door.portaclip = Level.Clip("porta", 1f);
-		OpensOnceAfter(pivot, () => Engine.Touch(Level.Make("player", "player"), door.gameObject));
+		OpensOnceAfter(pivot, () => Engine.Touch(Level.Make("Player", "Player"), door.gameObject));
 	}
 
 	[Fact]

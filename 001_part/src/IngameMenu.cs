@@ -31,16 +31,18 @@ public class IngameMenu : MonoBehaviour
 	public GameObject FPP;
 	public GameObject menu;
 	
+	// Set once Update has looked at the stored quality, so a level picked later stays.
+	private bool qualityApplied;
+	
 	void Start () 
 	{
 		currentMenuComponent = MainMenuComponent;
 		
 		// The key names are crossed. masterVolume lives under "music" and musicVolume under
 		// "master". Update writes them back under the same keys, so both places must change
-		// together. PlayerPrefs.GetFloat returns 0 for a missing key, so both volumes start at 0
-		// on first run.
-		masterVolume = PlayerPrefs.GetFloat("music");
-		musicVolume = PlayerPrefs.GetFloat("master");
+		// together. A missing key reads as 10, the sliders' top, so a first run is not muted.
+		masterVolume = PlayerPrefs.GetFloat("music", 10f);
+		musicVolume = PlayerPrefs.GetFloat("master", 10f);
 	}
 	
 	void Update () 
@@ -63,16 +65,17 @@ public class IngameMenu : MonoBehaviour
 				
 		}
 		
-		// This runs every frame, so a stored "low" or "high" quality string is reapplied
-		// continuously. Any other value leaves the current level alone.
-		if(PlayerPrefs.GetString("quality") == "low")
+		// A stored "low" or "high" quality string is applied on the first pass only, so the
+		// settings page's choice is not reverted. Any other value leaves the current level alone.
+		if(!qualityApplied && PlayerPrefs.GetString("quality") == "low")
 		{
 			QualitySettings.SetQualityLevel(0); // low
 		}
-		if(PlayerPrefs.GetString("quality") == "high")
+		if(!qualityApplied && PlayerPrefs.GetString("quality") == "high")
 		{
 			QualitySettings.SetQualityLevel(3);	// high	
 		}
+		qualityApplied = true;
 		
 		// The volumes are saved every frame, so slider changes persist without an explicit save
 		// step.
@@ -147,8 +150,8 @@ public class IngameMenu : MonoBehaviour
 		GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2) - 250, 400, 25), "Music Volume");
 		GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2) - 150, 400, 25), "Game Volume");
 		// AudioListener.volume takes 0..1, and the sliders run 0..10, so each value is divided by
-		// 10. A slider at 7 gives 0.7. Only the last of these assignments in a call remains in
-		// effect.
+		// 10. Only the last of these assignments in a call remains in effect, so it takes both
+		// sliders: music at 5 and game at 7 give 0.35.
 		AudioListener.volume = masterVolume/10f;
 		GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2) - 225, 400, 25), string.Empty);
 		// The returned value replaces the field every call; this is how IMGUI sliders keep their
@@ -157,7 +160,7 @@ public class IngameMenu : MonoBehaviour
 		
 		AudioListener.volume = gameVolume/10f;
 		GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2) - 200, 400, 50), "Game Volume affects all the sounds,\nincluding the music volume.");
-		AudioListener.volume = musicVolume/10f;
+		AudioListener.volume = masterVolume/10f * musicVolume/10f;
 		
 		GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2) - 125, 400, 25), string.Empty);
 		musicVolume = GUI.HorizontalSlider(new Rect((Screen.width / 2), (Screen.height / 2) - 120, 400, 25), musicVolume, 0f, 10f); // game

@@ -504,10 +504,10 @@ public class playerLife : MonoBehaviour
 					MonoBehaviour.print((object)"invocado");
 					((Component)this).audio.clip = alarm;
 					((Component)this).audio.Play();
-					// Here the flag is set only after the 2-second wait, unlike the trigger path,
-					// so a second touch during that wait can start the sequence again.
-					yield return (object)new WaitForSeconds((float)2);
+					// The flag is set before the 2-second wait, as on the trigger path, so a second
+					// touch during that wait does not start the sequence again.
 					objectiveConcluded = flag;
+					yield return (object)new WaitForSeconds((float)2);
 					aim.SetActive(false);
 					gunCamera.SetActive(false);
 					mainCamera.SetActive(false);

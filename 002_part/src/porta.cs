@@ -44,8 +44,7 @@ public class porta : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// The tag is compared in lower case here, unlike the "Player" used by the other triggers.
-		if (((Component)other).gameObject.tag == "player")
+		if (((Component)other).gameObject.tag == "Player")
 		{
 			porta_tocou = true;
 		}
