@@ -12,12 +12,10 @@ public class boxTest : MonoBehaviour
 
     public virtual   void Update()
     {
-        bool tempbool4 = true;
         // Clicks count only while something is inside this object's trigger; the ray then must hit
         // an object tagged "Action".
-        if (boxTocou == tempbool4 && Input.GetMouseButtonDown(0)) {
+        if (boxTocou && Input.GetMouseButtonDown(0)) {
             RaycastHit hit;
-            hit= default(RaycastHit);
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hit) && hit.transform.tag == "Action") {
                 MonoBehaviour.print("mouse clicou");

@@ -27,9 +27,8 @@ public class colliderAction : MonoBehaviour
 
     public virtual   void Update()
     {
-        bool tempbool3 = true;
         // The button toggles the door only while the player is inside the trigger, once per press.
-        if (drawGUI == tempbool3 && CFInput.GetButtonDown("action")) {
+        if (drawGUI && CFInput.GetButtonDown("action")) {
             ChangeDoorState();
         }
     }
@@ -51,8 +50,7 @@ public class colliderAction : MonoBehaviour
 
     public virtual   void OnGUI()
     {
-        bool tempbool4 = true;
-        if (drawGUI == tempbool4) {
+        if (drawGUI) {
             // Box is 150 wide but shifted left by 51, so it sits right of screen center.
             GUI.Box(new Rect(Screen.width * 0.5f - 51, 200, 150, 22), "Press ACTION button");
         }
@@ -60,9 +58,8 @@ public class colliderAction : MonoBehaviour
 
     public virtual   void ChangeDoorState()
     {
-        bool tempbool5 = true;
         // Each call flips the flag after playing, so presses alternate open and close.
-        if (doorIsClosed == tempbool5) {
+        if (doorIsClosed) {
             door.animation.Play("Open");
             MonoBehaviour.print("Door is now open");
             doorIsClosed = false;

@@ -183,14 +183,12 @@ public class playerLife : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// A new coroutine is started every frame; it only does work when the server trigger has
 		// raised serversSound.touched, which it then clears.
 		StartCoroutine_Auto(checkServers());
 		// The debug text gui_playerLife reads the player's life from here.
 		PlayerPrefs.SetInt("playerLife", ds);
-		if (ammo.touchedAmmo == flag)
+		if (ammo.touchedAmmo)
 		{
 			touchedAmmo();
 		}
@@ -198,22 +196,22 @@ public class playerLife : MonoBehaviour
 		{
 			lifeGui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("LIFE: ", (object)ds), "\nLaptops: "), (object)laptops), "/5");
 		}
-		if (initialTip == flag)
+		if (initialTip)
 		{
 			lifeGui.text = " ";
 		}
 		// canCheck is cleared right away so startGame is launched once, not on every frame after
 		// the intro clip stops.
-		if (!mainCamera.animation.IsPlaying("animation") && canCheck == flag)
+		if (!mainCamera.animation.IsPlaying("animation") && canCheck)
 		{
 			StartCoroutine_Auto(startGame());
 			canCheck = false;
 		}
-		if (plusLaptop == flag)
+		if (plusLaptop)
 		{
 			StartCoroutine_Auto(checkLaptop());
 		}
-		if (Seekers == flag)
+		if (Seekers)
 		{
 			MonoBehaviour.print((object)"seeker is true");
 			// Seekers is cleared at once, or a further repeating invoke would be added each frame.
@@ -301,8 +299,6 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		bool flag = default(bool);
-		flag = true;
 		if (((Component)other).tag == "balaEnemy")
 		{
 			lifeGui.text = RuntimeServices.op_Addition("LIFE ", (object)ds);
@@ -344,10 +340,10 @@ public class playerLife : MonoBehaviour
 		{
 			if (!spawn09)
 			{
-				spawn09 = flag;
+				spawn09 = true;
 				spot09.SetActive(true);
 			}
-			if (spawn09 == flag)
+			if (spawn09)
 			{
 				spot10.SetActive(true);
 			}
@@ -360,7 +356,7 @@ public class playerLife : MonoBehaviour
 			{
 				((Component)this).audio.clip = alarm;
 				((Component)this).audio.Play();
-				objectiveConcluded = flag;
+				objectiveConcluded = true;
 				yield return (object)new WaitForSeconds((float)2);
 				aim.SetActive(false);
 				gunCamera.SetActive(false);
@@ -490,9 +486,7 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator checkServers()
 	{
-		bool flag = default(bool);
-		flag = true;
-		if (serversSound.touched == flag)
+		if (serversSound.touched)
 		{
 			MonoBehaviour.print((object)"tocou");
 			serversSound.touched = false;
@@ -506,7 +500,7 @@ public class playerLife : MonoBehaviour
 					((Component)this).audio.Play();
 					// The flag is set before the 2-second wait, as on the trigger path, so a second
 					// touch during that wait does not start the sequence again.
-					objectiveConcluded = flag;
+					objectiveConcluded = true;
 					yield return (object)new WaitForSeconds((float)2);
 					aim.SetActive(false);
 					gunCamera.SetActive(false);
@@ -538,14 +532,12 @@ public class playerLife : MonoBehaviour
 
 	public virtual void touchedAmmo()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// Only the first pickup refills health and sets GunJS.ammo; later pickups do nothing.
-		if (ammoFirstTime == flag)
+		if (ammoFirstTime)
 		{
 			((Component)this).audio.clip = beep;
 			((Component)this).audio.Play();
-			GunJS.ammo = flag;
+			GunJS.ammo = true;
 			ds = 100;
 			ammoFirstTime = false;
 		}

@@ -24,18 +24,15 @@ public class porta : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// Opening needs the player to have entered the trigger and then a left click on an object
 		// tagged "action"; porta_aberta stops a replay.
-		if (porta_tocou == flag && !porta_aberta && Input.GetMouseButtonDown(0))
+		if (porta_tocou && !porta_aberta && Input.GetMouseButtonDown(0))
 		{
 			RaycastHit raycastHit = default(RaycastHit);
-			raycastHit = default(RaycastHit);
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out raycastHit) && ((Component)raycastHit.transform).tag == "action")
 			{
-				porta_aberta = flag;
+				porta_aberta = true;
 				porta_pivot.animation.AddClip(portaclip, "porta");
 				porta_pivot.animation.Play("porta");
 			}

@@ -21,13 +21,11 @@ public class serversSound : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		// Checked every frame, so END.end stays set from then on.
-		if (playerLife.objectiveConcluded == flag)
+		if (playerLife.objectiveConcluded)
 		{
 			((Component)this).audio.volume = (float)1;
-			END.end = flag;
+			END.end = true;
 		}
 	}
 

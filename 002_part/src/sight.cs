@@ -61,15 +61,13 @@ public class sight : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = default(bool);
-		flag = true;
 		gun_Chosen = GunJS.gun_Chosen;
 		if (!isAiming)
 		{
 			if (CFInput.GetButtonDown("sight"))
 			{
-				stillAiming = flag;
-				willAim = flag;
+				stillAiming = true;
+				willAim = true;
 				StartCoroutine_Auto(Aiming());
 			}
 		}
@@ -78,9 +76,9 @@ public class sight : MonoBehaviour
 			stillAiming = false;
 			StartCoroutine_Auto(offAiming());
 		}
-		if (isAiming == flag)
+		if (isAiming)
 		{
-			walkSpeed = flag;
+			walkSpeed = true;
 		}
 		else
 		{

@@ -34,8 +34,7 @@ public class zombieLife : MonoBehaviour
 		// The test is equality, so a start value that is not a multiple of 25 would never reach 0.
 		if (life == 0)
 		{
-			GameObject gameObject = default(GameObject);
-			gameObject = (GameObject)Instantiate((UnityEngine.Object)inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate((UnityEngine.Object)inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			StartCoroutine_Auto(cloneMorto());
 			// endScene shows and pays the kills of the round.
 			PlayerPrefs.SetInt("kills", PlayerPrefs.GetInt("kills") + 1);
