@@ -11,6 +11,6 @@ public class gui_playerLife : MonoBehaviour
     public virtual   void Update()
     {
         // Rebuilt every frame; missing keys read as 0.
-        guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Player Life: ", PlayerPrefs.GetInt("playerLife")), "\nZombie Life: "), PlayerPrefs.GetInt("zombieLife"));
+        guiText.text = "Player Life: " + PlayerPrefs.GetInt("playerLife") + "\nZombie Life: " + PlayerPrefs.GetInt("zombieLife");
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -194,7 +193,7 @@ public class playerLife : MonoBehaviour
 		}
 		if (!initialTip)
 		{
-			lifeGui.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("LIFE: ", (object)ds), "\nLaptops: "), (object)laptops), "/5");
+			lifeGui.text = "LIFE: " + ds + "\nLaptops: " + laptops + "/5";
 		}
 		if (initialTip)
 		{
@@ -301,7 +300,7 @@ public class playerLife : MonoBehaviour
 	{
 		if (((Component)other).tag == "balaEnemy")
 		{
-			lifeGui.text = RuntimeServices.op_Addition("LIFE ", (object)ds);
+			lifeGui.text = "LIFE " + ds;
 			// The display shows health before this 5-point hit; Update overwrites it with the new
 			// value on the next frame.
 			ds -= 5;
