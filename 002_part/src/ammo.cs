@@ -24,7 +24,7 @@ public class ammo : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			// The static flag is read by playerLife every frame, so any pickup in the scene raises
 			// it.

@@ -6,11 +6,11 @@ public class laptop : MonoBehaviour
 {
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			// playerLife counts the laptop on its next Update, as it reads ammo's flag.
 			playerLife.plusLaptop = true;
-			Destroy((UnityEngine.Object)((Component)this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -138,7 +138,7 @@ public class playerLife : MonoBehaviour
 		{
 			initialAnimation();
 		}
-		Debug.Log((object)gun_Chosen);
+		Debug.Log(gun_Chosen);
 		ammoFirstTime = true;
 		secondCanCheck = true;
 		// Regeneration only runs while this key reads "false"; it is reset here so a value left
@@ -167,7 +167,7 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator extraAnimation()
 	{
-		Debug.Log((object)"extra animation");
+		Debug.Log("extra animation");
 		gunCamera.SetActive(false);
 		FPP.SetActive(false);
 		aim.SetActive(false);
@@ -176,7 +176,7 @@ public class playerLife : MonoBehaviour
 		canCheck = false;
 		// Waiting the clip's own length keeps the weapon hidden until the intro camera move has
 		// finished.
-		yield return (object)new WaitForSeconds(mainCamera.animation["cameraInitialAnimation_2_(extraWeapons)"].length);
+		yield return new WaitForSeconds(mainCamera.animation["cameraInitialAnimation_2_(extraWeapons)"].length);
 		StartCoroutine_Auto(startGame());
 	}
 
@@ -212,9 +212,9 @@ public class playerLife : MonoBehaviour
 		}
 		if (Seekers)
 		{
-			MonoBehaviour.print((object)"seeker is true");
+			MonoBehaviour.print("seeker is true");
 			// Seekers is cleared at once, or a further repeating invoke would be added each frame.
-			InvokeRepeating("seekerSpawner", (float)5, (float)5);
+			InvokeRepeating("seekerSpawner", 5f, 5f);
 			Seekers = false;
 		}
 		// Health thresholds: below 25 shows red, 25 to 49 yellow, 50 and up neither.
@@ -241,7 +241,7 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator startGame()
 	{
-		yield return (object)new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		FPP.SetActive(true);
 		aim.SetActive(true);
 		gunCamera.SetActive(true);
@@ -290,7 +290,7 @@ public class playerLife : MonoBehaviour
 		{
 			ak47.SetActive(true);
 		}
-		yield return (object)new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2f);
 		// The countdown starts 3 seconds after the intro ends: 1 second before the weapon appears
 		// plus 2 after.
 		END.startCountdown = true;
@@ -298,44 +298,44 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "balaEnemy")
+		if (other.tag == "balaEnemy")
 		{
 			lifeGui.text = "LIFE " + ds;
 			// The display shows health before this 5-point hit; Update overwrites it with the new
 			// value on the next frame.
 			ds -= 5;
 		}
-		if (((Component)other).tag == "spawner02")
+		if (other.tag == "spawner02")
 		{
 			spot02.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner03")
+		if (other.tag == "spawner03")
 		{
 			spot03.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner04")
+		if (other.tag == "spawner04")
 		{
 			spot04.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner05")
+		if (other.tag == "spawner05")
 		{
 			spot05.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner06")
+		if (other.tag == "spawner06")
 		{
 			spot06.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner07")
+		if (other.tag == "spawner07")
 		{
 			spot07.SetActive(true);
 		}
-		if (((Component)other).tag == "spawner08")
+		if (other.tag == "spawner08")
 		{
 			spot08.SetActive(true);
 		}
 		// The first touch sets spawn09 and then falls into the second test, so spot09 and spot10
 		// are both enabled on that touch.
-		if (((Component)other).tag == "spawner09")
+		if (other.tag == "spawner09")
 		{
 			if (!spawn09)
 			{
@@ -347,16 +347,16 @@ public class playerLife : MonoBehaviour
 				spot10.SetActive(true);
 			}
 		}
-		if (((Component)other).tag == "Servers")
+		if (other.tag == "Servers")
 		{
 			// objectiveConcluded is set before the first wait, so a second entry during the
 			// 5-second sequence does not restart it.
 			if (laptops >= 5 && !objectiveConcluded)
 			{
-				((Component)this).audio.clip = alarm;
-				((Component)this).audio.Play();
+				audio.clip = alarm;
+				audio.Play();
 				objectiveConcluded = true;
-				yield return (object)new WaitForSeconds((float)2);
+				yield return new WaitForSeconds(2f);
 				aim.SetActive(false);
 				gunCamera.SetActive(false);
 				mainCamera.SetActive(false);
@@ -369,7 +369,7 @@ public class playerLife : MonoBehaviour
 				animSpot.SetActive(true);
 				cameraAnim.SetActive(true);
 				secondCanCheck = false;
-				yield return (object)new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3f);
 				aim.SetActive(true);
 				cameraAnim.SetActive(false);
 				gunCamera.SetActive(true);
@@ -380,14 +380,14 @@ public class playerLife : MonoBehaviour
 				spot06.SetActive(true);
 				spot07.SetActive(true);
 				spot08.SetActive(true);
-				MonoBehaviour.print((object)"invocado");
+				MonoBehaviour.print("invocado");
 			}
 			if (laptops <= 4)
 			{
-				MonoBehaviour.print((object)"menos que 5");
+				MonoBehaviour.print("menos que 5");
 			}
 		}
-		if (((Component)other).tag == "ammo")
+		if (other.tag == "ammo")
 		{
 			touchedAmmo();
 		}
@@ -409,8 +409,8 @@ public class playerLife : MonoBehaviour
 		if (laptops > 0 && laptops < 5)
 		{
 			plusLaptop = false;
-			((Component)this).audio.clip = beep;
-			((Component)this).audio.Play();
+			audio.clip = beep;
+			audio.Play();
 			laptops++;
 		}
 		// Reached in the same call as the step from 4 to 5, so the server prompt shows straight
@@ -419,7 +419,7 @@ public class playerLife : MonoBehaviour
 		{
 			plusLaptop = false;
 			guiInfos.text = "GO TO THE MAIN SERVER!";
-			yield return (object)new WaitForSeconds((float)5);
+			yield return new WaitForSeconds(5f);
 			guiInfos.text = " ";
 		}
 		// This test comes after the other two, so the count has to be 0 on entry; the first pickup
@@ -427,8 +427,8 @@ public class playerLife : MonoBehaviour
 		if (laptops == 0)
 		{
 			plusLaptop = false;
-			((Component)this).audio.clip = beep;
-			((Component)this).audio.Play();
+			audio.clip = beep;
+			audio.Play();
 			laptops++;
 			// The 10-second server camera tour runs only with the deagle; other weapons get the
 			// count increase alone.
@@ -442,7 +442,7 @@ public class playerLife : MonoBehaviour
 				FPP.SetActive(false);
 				spot01.SetActive(false);
 				serversCamera.SetActive(true);
-				yield return (object)new WaitForSeconds((float)10);
+				yield return new WaitForSeconds(10f);
 				initialTip = false;
 				aim.SetActive(true);
 				serversCamera.SetActive(false);
@@ -450,7 +450,7 @@ public class playerLife : MonoBehaviour
 				mainCamera.SetActive(true);
 				FPP.SetActive(true);
 				spot01.SetActive(true);
-				yield return (object)new WaitForSeconds((float)3);
+				yield return new WaitForSeconds(3f);
 				guiInfos.text = " ";
 			}
 		}
@@ -458,16 +458,16 @@ public class playerLife : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator seekerSpawner()
 	{
-		MonoBehaviour.print((object)"dentro da funcao");
-		Instantiate((UnityEngine.Object)seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
-		yield return (object)new WaitForSeconds((float)1);
-		Instantiate((UnityEngine.Object)seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
-		yield return (object)new WaitForSeconds((float)60);
-		Instantiate((UnityEngine.Object)seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
-		yield return (object)new WaitForSeconds((float)1);
-		Instantiate((UnityEngine.Object)seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
-		yield return (object)new WaitForSeconds((float)1);
-		Instantiate((UnityEngine.Object)seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
+		MonoBehaviour.print("dentro da funcao");
+		Instantiate(seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
+		yield return new WaitForSeconds(1f);
+		Instantiate(seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
+		yield return new WaitForSeconds(60f);
+		Instantiate(seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
+		yield return new WaitForSeconds(1f);
+		Instantiate(seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
+		yield return new WaitForSeconds(1f);
+		Instantiate(seeker, seeker_spawner.transform.position, seeker_spawner.transform.rotation);
 	}
 
 	public virtual void youDied()
@@ -480,27 +480,27 @@ public class playerLife : MonoBehaviour
 		MainMenu.SetActive(true);
 		// Setting the time scale to 0 halts WaitForSeconds coroutines and scaled movement until
 		// something restores it.
-		Time.timeScale = (float)0;
+		Time.timeScale = 0f;
 	}
 
 	public virtual System.Collections.IEnumerator checkServers()
 	{
 		if (serversSound.touched)
 		{
-			MonoBehaviour.print((object)"tocou");
+			MonoBehaviour.print("tocou");
 			serversSound.touched = false;
 			if (laptops >= 5)
 			{
-				MonoBehaviour.print((object)"mais que 5 laptops");
+				MonoBehaviour.print("mais que 5 laptops");
 				if (!objectiveConcluded)
 				{
-					MonoBehaviour.print((object)"invocado");
-					((Component)this).audio.clip = alarm;
-					((Component)this).audio.Play();
+					MonoBehaviour.print("invocado");
+					audio.clip = alarm;
+					audio.Play();
 					// The flag is set before the 2-second wait, as on the trigger path, so a second
 					// touch during that wait does not start the sequence again.
 					objectiveConcluded = true;
-					yield return (object)new WaitForSeconds((float)2);
+					yield return new WaitForSeconds(2f);
 					aim.SetActive(false);
 					gunCamera.SetActive(false);
 					mainCamera.SetActive(false);
@@ -513,7 +513,7 @@ public class playerLife : MonoBehaviour
 					animSpot.SetActive(true);
 					cameraAnim.SetActive(true);
 					secondCanCheck = false;
-					yield return (object)new WaitForSeconds((float)3);
+					yield return new WaitForSeconds(3f);
 					aim.SetActive(true);
 					cameraAnim.SetActive(false);
 					gunCamera.SetActive(true);
@@ -534,8 +534,8 @@ public class playerLife : MonoBehaviour
 		// Only the first pickup refills health and sets GunJS.ammo; later pickups do nothing.
 		if (ammoFirstTime)
 		{
-			((Component)this).audio.clip = beep;
-			((Component)this).audio.Play();
+			audio.clip = beep;
+			audio.Play();
 			GunJS.ammo = true;
 			ds = 100;
 			ammoFirstTime = false;

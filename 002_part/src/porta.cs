@@ -30,7 +30,7 @@ public class porta : MonoBehaviour
 		{
 			RaycastHit raycastHit = default(RaycastHit);
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(ray, out raycastHit) && ((Component)raycastHit.transform).tag == "action")
+			if (Physics.Raycast(ray, out raycastHit) && raycastHit.transform.tag == "action")
 			{
 				porta_aberta = true;
 				porta_pivot.animation.AddClip(portaclip, "porta");
@@ -41,7 +41,7 @@ public class porta : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Player")
+		if (other.gameObject.tag == "Player")
 		{
 			porta_tocou = true;
 		}

@@ -11,7 +11,7 @@ public class randomRotate : MonoBehaviour
 	public virtual void Start()
 	{
 		randomRot();
-		InvokeRepeating("randomRot", (float)0, rotateEverySecond);
+		InvokeRepeating("randomRot", 0f, rotateEverySecond);
 	}
 
 	public virtual void Update()

@@ -10,7 +10,7 @@ public class resolution : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component)this).camera.aspect = 1.6f;
+		camera.aspect = 1.6f;
 	}
 
 	public virtual void Update()

@@ -15,7 +15,7 @@ public class serversSound : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component)this).audio.volume = (float)0;
+		audio.volume = 0f;
 		touched = false;
 	}
 
@@ -24,14 +24,14 @@ public class serversSound : MonoBehaviour
 		// Checked every frame, so END.end stays set from then on.
 		if (playerLife.objectiveConcluded)
 		{
-			((Component)this).audio.volume = (float)1;
+			audio.volume = 1f;
 			END.end = true;
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			touched = true;
 		}

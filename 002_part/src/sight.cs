@@ -115,7 +115,7 @@ public class sight : MonoBehaviour
 			aim.SetActive(false);
 		}
 		// isAiming only turns true once the 0.3-second clip has had time to play.
-		yield return (object)new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(0.3f);
 		isAiming = true;
 		willAim = false;
 	}
@@ -146,7 +146,7 @@ public class sight : MonoBehaviour
 			gunCamera.animation.Play("offAimMP5");
 			aim.SetActive(true);
 		}
-		yield return (object)new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(0.3f);
 		isAiming = false;
 	}
 

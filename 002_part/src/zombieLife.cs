@@ -26,7 +26,7 @@ public class zombieLife : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "bala")
+		if (other.tag == "bala")
 		{
 			// Each hit does 25, so the fourth hit brings 100 down to 0.
 			life -= 25;
@@ -34,7 +34,7 @@ public class zombieLife : MonoBehaviour
 		// The test is equality, so a start value that is not a multiple of 25 would never reach 0.
 		if (life == 0)
 		{
-			Instantiate((UnityEngine.Object)inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
+			Instantiate(inimigo_morto, posicao_inimigo.transform.position, posicao_inimigo.transform.rotation);
 			StartCoroutine_Auto(cloneMorto());
 			// endScene shows and pays the kills of the round.
 			PlayerPrefs.SetInt("kills", PlayerPrefs.GetInt("kills") + 1);
@@ -44,8 +44,8 @@ public class zombieLife : MonoBehaviour
 	public virtual System.Collections.IEnumerator cloneMorto()
 	{
 		// The short wait lets the corpse be spawned before this object is destroyed.
-		yield return (object)new WaitForSeconds((float)0.01);
-		Destroy((UnityEngine.Object)((Component)this).gameObject);
+		yield return new WaitForSeconds(0.01f);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()
