@@ -38,8 +38,4 @@ public class action : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -31,8 +31,4 @@ public class ammo : MonoBehaviour
 			touchedAmmo = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -13,8 +13,4 @@ public class bullet_move : MonoBehaviour
 		// Reset every physics step, so speed stays 50 units per second along forward.
 		rigidbody.velocity = transform.forward * 50;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

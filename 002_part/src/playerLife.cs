@@ -541,8 +541,4 @@ public class playerLife : MonoBehaviour
 			ammoFirstTime = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -46,8 +46,4 @@ public class porta : MonoBehaviour
 			porta_tocou = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

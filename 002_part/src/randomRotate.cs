@@ -24,8 +24,4 @@ public class randomRotate : MonoBehaviour
 	{
 		rotTarget = UnityEngine.Random.rotation;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

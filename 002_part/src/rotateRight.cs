@@ -17,8 +17,4 @@ public class rotateRight : MonoBehaviour {
 		transform.Rotate(Vector3.up, Time.deltaTime * 60, Space.World);
 	}
 
-	public void Main()
-	{
-	}
-
 }

@@ -36,8 +36,4 @@ public class serversSound : MonoBehaviour
 			touched = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

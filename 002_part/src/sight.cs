@@ -149,8 +149,4 @@ public class sight : MonoBehaviour
 		yield return new WaitForSeconds(0.3f);
 		isAiming = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -44,8 +44,4 @@ public class slowMotion : MonoBehaviour
 			Time.fixedDeltaTime = 0.02f * Time.timeScale;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -47,8 +47,4 @@ public class zombieLife : MonoBehaviour
 		yield return new WaitForSeconds(0.01f);
 		Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
