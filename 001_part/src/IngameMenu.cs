@@ -67,15 +67,18 @@ public class IngameMenu : MonoBehaviour
 		
 		// A stored "low" or "high" quality string is applied on the first pass only, so the
 		// settings page's choice is not reverted. Any other value leaves the current level alone.
-		if(!qualityApplied && PlayerPrefs.GetString("quality") == "low")
+		if(!qualityApplied)
 		{
-			QualitySettings.SetQualityLevel(0); // low
+			if(PlayerPrefs.GetString("quality") == "low")
+			{
+				QualitySettings.SetQualityLevel(0); // low
+			}
+			if(PlayerPrefs.GetString("quality") == "high")
+			{
+				QualitySettings.SetQualityLevel(3);	// high	
+			}
+			qualityApplied = true;
 		}
-		if(!qualityApplied && PlayerPrefs.GetString("quality") == "high")
-		{
-			QualitySettings.SetQualityLevel(3);	// high	
-		}
-		qualityApplied = true;
 		
 		// The volumes are saved every frame, so slider changes persist without an explicit save
 		// step.
